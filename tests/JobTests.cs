@@ -54,5 +54,16 @@ namespace Tests
             AssertToolsInOrder(client, "Tool {0} sent at");
             AssertToolsInOrder(service, "Tool {0} Registered at");
         }
+
+        [Fact]
+        public void IisHostedClientPrintsTenReceiveTimes()
+        {
+            var (service, client, exit) = Run("IISHost.exe", "listening", "Client_IISHost.exe");
+            Assert.Equal(0, exit);
+            int header = client.IndexOf("****Message from Server****");
+            Assert.True(header >= 0, client);
+            AssertToolsInOrder(client, "Tool Tool {0} received at : ", header);
+            AssertToolsInOrder(service, "Tool {0} Registered at");
+        }
     }
 }

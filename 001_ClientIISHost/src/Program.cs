@@ -39,7 +39,7 @@ namespace Client_IISHost
 
         public static IToolRegisterService CreateSendChannel(string url)
         {
-            WSHttpBinding binding = new WSHttpBinding();
+            WSHttpBinding binding = new WSHttpBinding(SecurityMode.None, true);
             EndpointAddress address = new EndpointAddress(url);
             // Client binding must match the service endpoint's wsHttp binding, or calls fail.
             ChannelFactory<IToolRegisterService> factory = new ChannelFactory<IToolRegisterService>(binding, address);
