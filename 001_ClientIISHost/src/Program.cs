@@ -34,6 +34,7 @@ namespace Client_IISHost
             {
                 Console.WriteLine(msgRecv);
             }
+            ((IClientChannel)channel).Close();
 
         }
 

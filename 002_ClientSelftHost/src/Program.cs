@@ -30,6 +30,7 @@ namespace Client_SelftHost
                 serviceProxy.RegisterToolWithHolster(tool);
             }
 
+            ((IClientChannel)serviceProxy).Close();
             System.Console.WriteLine();
         }
 
@@ -44,7 +45,7 @@ namespace Client_SelftHost
             // Create the channel factory.
             ChannelFactory<IToolRegisterService> factory = new ChannelFactory<IToolRegisterService>(sendBinding, sendEndpointAddress);
 
-            // The factory is never closed or stored, and neither is the returned channel.
+            // The factory is not stored; Main closes the returned channel.
             return factory.CreateChannel();
 
         }
