@@ -44,8 +44,7 @@ namespace IISHost_WsHttp
             // log.
             recvTime.Append("Tool ").Append(toolInfo.toolName).Append(" ").Append(
                         "received at : ").Append(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff"));
-            string recvTimeStr = recvTime.ToString();
-            toolRecvTimeList.Add(recvTimeStr);
+            toolRecvTimeList.Add(recvTime.ToString());
         }
 
         /// <summary>
