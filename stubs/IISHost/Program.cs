@@ -1,6 +1,6 @@
 // Stand-in for IIS, which is not on these machines: it does IIS's part and no more. It hosts the
-// service that 003_IISHostWsHttp/Service1.svc names at the address IIS would give it, with the
-// binding of 003's Web.config set in code (Mono cannot apply a named wsHttpBinding from a config
+// service that IISHost_WsHttp/Service1.svc names at the address IIS would give it, with the
+// binding of its Web.config set in code (Mono cannot apply a named wsHttpBinding from a config
 // file), and stops on Enter.
 using System;
 using System.ServiceModel;
